@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// <summary>
+/// Measures player one's distance to player two's corpse; the press in range does nothing.
+/// </summary>
+public class P2Corpse : MonoBehaviour {
+
+    public GameObject playerOne;
+    public GameObject playerTwo;
+    private float distance;
+    private float aggroRange = 2f;
+	
+	// Update is called once per frame
+	void Update () {
+
+        float playerOneX = playerOne.transform.position.x;
+        float playerOneZ = playerOne.transform.position.z;
+
+        float thisCorpseX = transform.position.x;
+        float thisCorpseZ = transform.position.z;
+
+        distance = Vector3.Distance(playerOne.transform.position, transform.position);
+
+        if (distance <= aggroRange)
+        {
+            if (Input.GetButtonDown("P2Attack"))
+            {
+                
+            }
+        }
+	}
+}
