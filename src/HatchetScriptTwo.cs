@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Player two's hatchet; the separate name "HatchetTwo" is not the one enemies check for.
+/// Player two's hatchet; renamed "Hatchet" like player one's so enemies count its hits.
 /// </summary>
 public class HatchetScriptTwo : MonoBehaviour {
 	
@@ -15,7 +15,7 @@ public class HatchetScriptTwo : MonoBehaviour {
 		creationTime = Time.time;
 		parentPlayer = GameObject.Find("PlayerTwo");
 		creationPosition = parentPlayer.transform.position;
-		name = "HatchetTwo";
+		name = "Hatchet";
 	}
 	
 	// Update is called once per frame

@@ -27,6 +27,7 @@ public class PlayerOneMove : MonoBehaviour {
 	private float attackSpeed = 0.1f;        
 	private bool attackProgress = false;
     public GameObject exMark;
+    private GameObject droppedMark;
     private bool playerDisabled = false;
     public GameObject fallenModel;
 
@@ -58,7 +59,7 @@ public class PlayerOneMove : MonoBehaviour {
             if (playerHealth > 0.1f)
             {
                 playerDisabled = false;
-                Destroy(exMark);
+                Destroy(droppedMark);
                 transform.position = lastPlayerPos;
                 // Parks the corpse model at y 100, out of view, until the next fall.
                 fallenModel.transform.position = new Vector3(0,100,0);
@@ -87,7 +88,7 @@ public class PlayerOneMove : MonoBehaviour {
                     lastCamPos = gameCam.transform.position;
                     lastPlayerPos = transform.position;
                     gameObject.transform.position = new Vector3(0,100,0);
-                    Instantiate(exMark, new Vector3(lastPlayerPos.x, -32, lastPlayerPos.z), transform.rotation);
+                    droppedMark = (GameObject)Instantiate(exMark, new Vector3(lastPlayerPos.x, -32, lastPlayerPos.z), transform.rotation);
                     playerDisabled = true;
                     
                 }
