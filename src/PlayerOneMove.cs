@@ -275,10 +275,10 @@ public class PlayerOneMove : MonoBehaviour {
 					renderer.material.SetTextureOffset("_MainTex", currentDirection);
 							
 					// After 0.3 s the row is lifted by 0.5, e.g. 0.375 to 0.875, returning to the
-					// walk row of the same facing.
+					// walk row of the same facing; a walk row set during the attack stays.
 					if(Time.time > attackStart + 0.3f)
 					{
-						currentDirection.y = currentDirection.y + 0.5f;
+						currentDirection.y = currentDirection.y % 0.5f + 0.5f;
 						renderer.material.SetTextureOffset("_MainTex", currentDirection);
 						currentPhase = 0f;
 						attackProgress = false;

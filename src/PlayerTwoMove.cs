@@ -206,10 +206,10 @@ public class PlayerTwoMove : MonoBehaviour {
 					currentDirection.x = currentPhase;
 					renderer.material.SetTextureOffset("_MainTex", currentDirection);
 							
-					// After 0.3 s, adding 0.5 to the row returns to the walk row.
+					// After 0.3 s, adding 0.5 to an attack row returns to the walk row.
 					if(Time.time > attackStart + 0.3f)
 					{
-						currentDirection.y = currentDirection.y + 0.5f;
+						currentDirection.y = currentDirection.y % 0.5f + 0.5f;
 						renderer.material.SetTextureOffset("_MainTex", currentDirection);
 						currentPhase = 0f;
 						attackProgress = false;

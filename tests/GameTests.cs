@@ -83,6 +83,9 @@ public class GameTests
 		Assert.Equal(thrower, At("PlayerOne"));
 		Program.Step("40");
 		Assert.Null(GameObject.Find("Hatchet"));
+		Program.Step("Horizontal=1 Attack 16");
+		Program.Step("20");
+		Assert.Equal(0.75f, Row("PlayerOne"));
 	}
 
 	[Fact]
@@ -97,6 +100,10 @@ public class GameTests
 		Assert.Equal(new Vector3(At("PlayerTwo").x - 0.15f, -34, 4.9f), At("HatchetTwo(Clone)"));
 		Strike("EnemyRat");
 		Assert.Equal(10, GameObject.Find("EnemyRat").GetComponent<RatBehaviour>().enemyHealth);
+		Program.Step("20");
+		Program.Step("P2Vertical=-1 P2Attack 16");
+		Program.Step("20");
+		Assert.Equal(0.5f, Row("PlayerTwo"));
 	}
 
 	[Fact]
