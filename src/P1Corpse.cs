@@ -13,9 +13,6 @@ public class P1Corpse : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        float playerOneX = playerOne.transform.position.x;
-        float playerOneZ = playerOne.transform.position.z;
-
         distance = Vector3.Distance(transform.position, playerTwo.transform.position);
 
         if (distance <= aggroRange)

@@ -13,12 +13,6 @@ public class P2Corpse : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        float playerOneX = playerOne.transform.position.x;
-        float playerOneZ = playerOne.transform.position.z;
-
-        float thisCorpseX = transform.position.x;
-        float thisCorpseZ = transform.position.z;
-
         distance = Vector3.Distance(playerOne.transform.position, transform.position);
 
         if (distance <= aggroRange)

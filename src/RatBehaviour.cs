@@ -25,9 +25,6 @@ public class RatBehaviour : MonoBehaviour {
 		float playerOneX = playerOne.transform.position.x;
 		float playerOneZ = playerOne.transform.position.z;
 		
-		float ratX = transform.position.x;
-		float ratZ = transform.position.z;
-        
         // Distance updates only when the target is named PlayerOne, otherwise the last value is
         // kept.
         if (playerOne.gameObject.name == "PlayerOne")

@@ -19,12 +19,6 @@ public class Sign1 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        float playerOneX = playerOne.transform.position.x;
-        float playerOneZ = playerOne.transform.position.z;
-
-        float ratX = transform.position.x;
-        float ratZ = transform.position.z;
-
         if (playerOne.gameObject.name == "PlayerOne")
         {
             distance = Vector3.Distance(playerOne.transform.position, transform.position);

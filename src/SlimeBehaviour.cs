@@ -29,9 +29,6 @@ public class SlimeBehaviour : MonoBehaviour {
 		float playerOneX = playerOne.transform.position.x;
 		float playerOneZ = playerOne.transform.position.z;
 		
-		float ratX = transform.position.x;
-		float ratZ = transform.position.z;
-        
         if (playerOne.gameObject.name == "PlayerOne")
         {
             distance = Vector3.Distance(playerOne.transform.position, transform.position);

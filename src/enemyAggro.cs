@@ -19,12 +19,6 @@ public class enemyAggro : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		float playerOneX = playerOne.transform.position.x;
-		float playerOneZ = playerOne.transform.position.z;
-		
-		float ratX = transform.position.x;
-		float ratZ = transform.position.z;
-        
         // Distance is measured only for a target named PlayerOne; otherwise it stays 0, which
         // reads as in range.
         if (playerOne.gameObject.name == "PlayerOne")
